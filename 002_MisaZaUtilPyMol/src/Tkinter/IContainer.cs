@@ -5,6 +5,9 @@ namespace MisaZa.Util.PyMol.Tkinter
     /// </summary>
     public interface IContainer : IWidget
     {
+        /// <summary>
+        /// Child widgets held by this container.
+        /// </summary>
         Content Content { get; set; }
     }
 }
