@@ -73,11 +73,12 @@ namespace MisaZa.Tunnels.Core
 
             i1--; j1--;
 
-            while (i1 >= 1 && j1 >= 1)
+            // i1 and j1 are array indices, so the table cell of the pair a[i1], b[j1] is d[i1 + 1, j1 + 1].
+            while (i1 >= 0 && j1 >= 0)
             {
-                int dl = d[i1, j1 - 1];
-                int dii = d[i1 - 1, j1 - 1];
-                int di = d[i1 - 1, j1];
+                int dl = d[i1 + 1, j1];
+                int dii = d[i1, j1];
+                int di = d[i1, j1 + 1];
                 // On ties the diagonal step wins, then the step that leaves out a residue of the
                 // first chain.
                 if (dii >= dl && dii >= di)
