@@ -62,9 +62,8 @@ namespace MisaZa.Util.PyMol.Utils
         /// </summary>
         public static List<Cavity> ParseCavities(string filename)
         {
-            // The message names tunnels although this method reads cavities.
             if (!File.Exists(filename))
-                throw new ArgumentException("Such xml file with tunnels does not exists.");
+                throw new ArgumentException("Such xml file with cavities does not exists.");
 
             var xml = XDocument.Load(filename);
             var result = new List<Cavity>();
