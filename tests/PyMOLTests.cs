@@ -48,6 +48,8 @@ namespace MisaZa.Tests
 
             // The first sample cavity is a MolecularSurface and is left out.
             Assert.Single(lines, l => l.Contains("cmd.load_cgo"));
+            // Each facet is three vertices of its own, so the mesh is a list of triangles, not a strip.
+            Assert.Equal("   o = [ LINEWIDTH, 10.0, BEGIN, TRIANGLES, COLOR, 255.0, 255.0, 255.0]", lines[Array.IndexOf(lines, "def ShowCavity1():") + 1]);
             Assert.Equal(new[] { "10, 20, 30", "12, 20, 30", "11, 22, 30", "11, 21, 32", "11, 22, 30", "12, 20, 30" }.Select(v => "   o.extend([VERTEX, " + v + "])"), lines.Where(l => l.Contains("o.extend")));
             Assert.Equal("   cmd.load_cgo(o,'ShowCavity1', 1)", lines[Array.IndexOf(lines, "ShowCavity1()") - 1]);
         }

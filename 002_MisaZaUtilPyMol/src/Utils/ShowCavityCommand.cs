@@ -49,7 +49,7 @@ namespace MisaZa.Util.PyMol.Utils
             List<String> reprezentation = new List<string>();
             reprezentation.Add("def " + Name + "():");
 
-            reprezentation.AddIndentLine("o = [ LINEWIDTH, 10.0, BEGIN, TRIANGLE_STRIP, COLOR, 255.0, 255.0, 255.0]");
+            reprezentation.AddIndentLine("o = [ LINEWIDTH, 10.0, BEGIN, TRIANGLES, COLOR, 255.0, 255.0, 255.0]");
 
             if (PCavity != null)
             {
