@@ -68,8 +68,12 @@ namespace MisaZa.Tunnels.Core
                 secondElements.Add(null);
             }
 
-            firstElements.Add(a[i1]);
-            secondElements.Add(b[j1]);
+            // With an empty chain there is no best cell (both indices are -1) and nothing to pair.
+            if (i1 >= 0 && j1 >= 0)
+            {
+                firstElements.Add(a[i1]);
+                secondElements.Add(b[j1]);
+            }
 
             i1--; j1--;
 
