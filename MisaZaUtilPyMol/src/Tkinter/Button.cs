@@ -55,7 +55,7 @@ namespace MisaZa.Util.PyMol.Tkinter
 
         #region Ctor
         public Button()
-            : this((string)null)
+            : this(null)
         {
         }
 

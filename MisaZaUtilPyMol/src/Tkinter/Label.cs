@@ -33,7 +33,7 @@ namespace MisaZa.Util.PyMol.Tkinter
 
         #region Ctor
         public Label()
-            : this((String)null)
+            : this(null)
         {
         }
 
