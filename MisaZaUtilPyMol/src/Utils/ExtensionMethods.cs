@@ -13,7 +13,7 @@ namespace MisaZa.Util.PyMol.Utils
         /// </summary>
         public static void AddIndentLine(this List<String> list, String line)
         {
-            list.Add("   "+line);
+            list.Add(PythonEnvironment.INDENT + line);
         }
 
         public static void AddIndentLineRange(this List<String> list, IEnumerable<String> collection)
