@@ -98,9 +98,9 @@ namespace MisaZa.Util.PyMol.Tkinter
 
         public void ForEach(Action<ICommand> action)
         {
-            foreach (ICommand widget in commands.Values)
+            foreach (ICommand command in commands.Values)
             {
-                action(widget); 
+                action(command); 
             }
         }
     }
